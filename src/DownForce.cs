@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class DownForce : MonoBehaviour {
+	void Start () {
+	
+	}
+	
+
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class TakePhoto : MonoBehaviour {
+    public RenderTexture RT;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+
+   public void CarPhoto() {
+        RenderTexture.active = RT;
+        Global.T.ReadPixels(new Rect(0, 0, RT.width, RT.height), 0, 0);
+        Global.T.Apply();
+    }
+}
