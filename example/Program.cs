@@ -154,10 +154,10 @@ public static class Host
 				if (c is Text && ((Text)c).enabled)
 					s.AppendLine("  " + c.name + ": " + ((Text)c).text.Replace("\n", " "));
 				else if (c is Toggle)
-					s.AppendLine("  " + c.name + ": " + (((Toggle)c).isOn ? "on" : "off"));
+					s.AppendLine("  " + c.name + ": " + (((Toggle)c).isOn ? "on" : "off") + (c.GetComponent<MapCoin>() == null ? "" : ", shown at " + c.GetComponent<Image>().color.a.ToString(CultureInfo.InvariantCulture)));
 				else if (c is RawImage)
 					s.AppendLine("  " + c.name + ": " + (((RawImage)c).texture == null ? "no picture" : "picture " + ((RawImage)c).texture.width + "x" + ((RawImage)c).texture.height));
-				else if (c is MapCoin)
+				else if (c is MapCoin && c.GetComponent<Toggle>() == null)
 					s.AppendLine("  " + c.name + ": shown at " + c.GetComponent<Image>().color.a.ToString(CultureInfo.InvariantCulture));
 			}
 		}

@@ -111,7 +111,7 @@ public static class Scenes
 
 	static void Music()
 	{
-		GameObject music = new GameObject("Music");
+		GameObject music = new GameObject("GameMusic");
 		music.AddComponent<AudioSource>();
 		music.AddComponent<MusicSwitch>();
 	}

@@ -23,6 +23,8 @@ public class LoadDataUI : MonoBehaviour {
             UMengManger.inter.Init();
 
             ZYADManager.instance.Init();
+
+            InAppManager.init();
         }   
 
 

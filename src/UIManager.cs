@@ -482,6 +482,17 @@ public class UIManager : MonoBehaviour
     //选择车操作函数
     public void SelectCar(Toggle t)
     {
+        if (!t.isOn)
+            return;
+        CarNum = 1;
+        if (t.gameObject == CarButton1) CarNum = 2;
+        if (t.gameObject == CarButton2) CarNum = 3;
+        if (t.gameObject == CarButton3) CarNum = 4;
+        if (t.gameObject == CarButton4) CarNum = 5;
+        if (t.gameObject == CarButton5) CarNum = 6;
+        CarCoin_3 = t.GetComponent<MapCoin>().CarCoin1;
+        Global.SelectCarID = CarNum;
+        SelectCarData();
     }
 
     //选择车操作函数
@@ -516,8 +527,8 @@ public class UIManager : MonoBehaviour
                 break;
             }
         }
-        // CarNum 0 also counts as owned. CarNum and CarCoin_3 are never assigned in this class and
-        // must be set before this runs.
+        // CarNum 0 also counts as owned. CarNum and CarCoin_3 are set by SelectCar when a car
+        // toggle is turned on.
         if (Car_false || CarNum == 0)
         {
             this.SetCurrentUI = "UpgradeCar";

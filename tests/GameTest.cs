@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -29,11 +30,21 @@ public abstract class GameTest : IDisposable
 						f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
 				}
 				if (t.TypeInitializer != null)
-					t.TypeInitializer.Invoke(null, null);
+					RunAgain(t.TypeInitializer);
 			}
 		}
 		Engine.Log = Logged.Add;
 		Engine.DataPath = Data;
+	}
+
+	// Reflection will not run a type's static initializer twice, so it is called from generated code.
+	static void RunAgain(ConstructorInfo initializer)
+	{
+		DynamicMethod call = new DynamicMethod("RunAgain", null, Type.EmptyTypes, initializer.Module, true);
+		ILGenerator il = call.GetILGenerator();
+		il.Emit(OpCodes.Call, initializer);
+		il.Emit(OpCodes.Ret);
+		((Action)call.CreateDelegate(typeof(Action)))();
 	}
 
 	/// <summary>Starts the game as the start program does, then lets the first scene start.</summary>
@@ -47,6 +58,24 @@ public abstract class GameTest : IDisposable
 	{
 		foreach (string command in commands)
 			Host.Run(command);
+	}
+
+	protected static UIManager Ui
+	{
+		get { return GameObject.Find("Canvas").GetComponent<UIManager>(); }
+	}
+
+	/// <summary>The text of the shown label with that name.</summary>
+	protected static string Text(string name)
+	{
+		return GameObject.Find(name).GetComponent<UnityEngine.UI.Text>().text;
+	}
+
+	/// <summary>Starts the game, picks map 0 and car 1 and opens the upgrade page, as a player would.</summary>
+	protected void OpenUpgradePage()
+	{
+		Start();
+		Run("click SelectMap 0", "toggle CarButton0 on", "click SelectCar_RightButton");
 	}
 
 	public void Dispose()
