@@ -29,7 +29,6 @@ public class AngleV : MonoBehaviour {
                 nTime = 0;
             }
         }
-        nTime = 0;
         if (nTime < 30 && nTime != 0 && bAngle180 == true)
         {
             if ((System.Math.Abs(transform.eulerAngles.z - 270) < 20))

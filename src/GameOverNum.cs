@@ -43,21 +43,21 @@ public class GameOverNum : MonoBehaviour
 		// DieNum picks the image: 0 broken neck, 1 crash (fall), 2 out of fuel, 3 turnover.
 		if(Global.DieNum==0)
 		{
-			DieReason.texture=(Texture2D)Resources.Load("Brokenneck.png");
+			DieReason.texture=(Texture2D)Resources.Load("Brokenneck");
 		}
 		else if(Global.DieNum==1)
 		{
-			DieReason.texture=(Texture2D)Resources.Load("crash.png");
+			DieReason.texture=(Texture2D)Resources.Load("crash");
 		}
 		else if(Global.DieNum==2)
 		{
-			DieReason.texture=(Texture2D)Resources.Load("outoffuel.png");
+			DieReason.texture=(Texture2D)Resources.Load("outoffuel");
 		}
 		else if(Global.DieNum==3)
 		{
-			DieReason.texture=(Texture2D)Resources.Load("turnover.png");
+			DieReason.texture=(Texture2D)Resources.Load("turnover");
 			
-			if(Resources.Load("turnover.png")==null)
+			if(Resources.Load("turnover")==null)
 			{
 			}
 		}

@@ -29,7 +29,7 @@ public class PickupManager : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-	
+		SetPoint=0;
 	}
 	
 	// Update is called once per frame

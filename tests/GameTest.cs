@@ -78,6 +78,13 @@ public abstract class GameTest : IDisposable
 		Run("click SelectMap 0", "toggle CarButton0 on", "click SelectCar_RightButton");
 	}
 
+	/// <summary>Starts the game and a run on map 0 with car 1, as a player would.</summary>
+	protected void StartRun()
+	{
+		OpenUpgradePage();
+		Run("click UpgradeCar_RightButton", "frames 2");
+	}
+
 	public void Dispose()
 	{
 		if (Directory.Exists(Data))
