@@ -133,7 +133,7 @@ public static class Host
 		if (Global.myUserData != null)
 			s.AppendLine(string.Format(CultureInfo.InvariantCulture, "coins {0}, score {1}, metres {2:0}, fuel {3:0.000}, car status {4}", Global.myUserData.coin, Global.Score, Global.Meters, Global.Oil, Global.CarStatus));
 		foreach (Drive car in UnityEngine.Object.FindObjectsOfType<Drive>())
-			s.AppendLine(string.Format(CultureInfo.InvariantCulture, "car {0} at {1} angle {2:0} velocity {3}; front wheel {4}; back wheel {5}; torque {6:0.0}", car.name, car.transform.position, car.transform.eulerAngles.z, car.rigid.velocity, Motor(car.frontWheel), Motor(car.backWheel), car.rigid.torque));
+			s.AppendLine(string.Format(CultureInfo.InvariantCulture, "car {0} at {1} angle {2:0} velocity {3}; front wheel {4}; back wheel {5}; force {6}, torque {7:0.0}", car.name, car.transform.position, car.transform.eulerAngles.z, car.rigid.velocity, Motor(car.frontWheel), Motor(car.backWheel), car.rigid.force, car.rigid.torque));
 		List<string> sounds = new List<string>();
 		foreach (AudioSource sound in UnityEngine.Object.FindObjectsOfType<AudioSource>())
 		{

@@ -81,10 +81,6 @@ namespace UnityEngine
 		bool active = true;
 		public int layer;
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -94,11 +90,6 @@ namespace UnityEngine
 			components.Add(t);
 			if (!asset)
 				Engine.objects.Add(this);
-		}
-
-		public GameObject gameObject
-		{
-			get { return this; }
 		}
 
 		public Transform transform
@@ -181,19 +172,8 @@ namespace UnityEngine
 
 		public T GetComponentInChildren<T>()
 		{
-			if (activeInHierarchy)
-			{
-				T own = GetComponent<T>();
-				if (own != null)
-					return own;
-			}
-			foreach (Transform child in transform)
-			{
-				T found = child.gameObject.GetComponentInChildren<T>();
-				if (found != null)
-					return found;
-			}
-			return default(T);
+			T[] found = GetComponentsInChildren<T>();
+			return found.Length > 0 ? found[0] : default(T);
 		}
 
 		public static GameObject Find(string name)

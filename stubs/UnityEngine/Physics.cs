@@ -57,7 +57,6 @@ namespace UnityEngine
 
 	public class CircleCollider2D : Collider2D
 	{
-		public float radius = 0.5f;
 	}
 
 	public class PolygonCollider2D : Collider2D
@@ -68,11 +67,6 @@ namespace UnityEngine
 	public class Collision2D
 	{
 		public Collider2D collider;
-
-		public GameObject gameObject
-		{
-			get { return collider.gameObject; }
-		}
 	}
 
 	public struct JointSuspension2D
