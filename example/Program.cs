@@ -54,15 +54,13 @@ public static class Host
 				Find(w[1]).GetComponent<Rigidbody2D>().velocity = new Vector2(Number(w[2]), Number(w[3]));
 				break;
 			case "touch":
-				Contact(w[1], w[2], "OnTriggerEnter2D");
+				Contact(w[1], w[2], "OnTriggerEnter2D", collider => collider);
 				break;
 			case "leave":
-				Contact(w[1], w[2], "OnTriggerExit2D");
+				Contact(w[1], w[2], "OnTriggerExit2D", collider => collider);
 				break;
 			case "hit":
-				GameObject one = Find(w[1]), other = Find(w[2]);
-				Engine.Send(one, "OnCollisionEnter2D", new Collision2D { collider = other.GetComponent<Collider2D>() });
-				Engine.Send(other, "OnCollisionEnter2D", new Collision2D { collider = one.GetComponent<Collider2D>() });
+				Contact(w[1], w[2], "OnCollisionEnter2D", collider => new Collision2D { collider = collider });
 				break;
 			case "show":
 				said = Show();
@@ -106,11 +104,12 @@ public static class Host
 			ui.SelectCar(toggle);
 	}
 
-	static void Contact(string name, string otherName, string message)
+	/// <summary>Sends the contact to both objects, each with what it got from the other's collider.</summary>
+	static void Contact(string name, string otherName, string message, Func<Collider2D, object> with)
 	{
 		GameObject one = Find(name), other = Find(otherName);
-		Engine.Send(one, message, other.GetComponent<Collider2D>());
-		Engine.Send(other, message, one.GetComponent<Collider2D>());
+		Engine.Send(one, message, with(other.GetComponent<Collider2D>()));
+		Engine.Send(other, message, with(one.GetComponent<Collider2D>()));
 	}
 
 	static GameObject Find(string name)

@@ -15,6 +15,13 @@ public class RunTests : GameTest
 		get { return Car.GetComponent<Drive>(); }
 	}
 
+	static void AssertTheRunEnded(int reason)
+	{
+		Assert.Equal("GameOver", Global.CurrentUI);
+		Assert.Equal(reason, Global.DieNum);
+		Assert.NotNull(GameObject.Find("DieReason").GetComponent<RawImage>().texture);
+	}
+
 	[Fact]
 	public void ThePedalsDriveTheWheelsForwardAndBackwardAndNoPedalFreesThem()
 	{
@@ -96,9 +103,7 @@ public class RunTests : GameTest
 
 		Global.Oil = 0.0001f;
 		Run("frames 2");
-		Assert.Equal("GameOver", Global.CurrentUI);
-		Assert.Equal(2, Global.DieNum);
-		Assert.NotNull(GameObject.Find("DieReason").GetComponent<RawImage>().texture);
+		AssertTheRunEnded(2);
 	}
 
 	[Fact]
@@ -169,16 +174,14 @@ public class RunTests : GameTest
 		StartRun();
 		Run("place v1 200 8", "touch v1 gold500A(Clone)", "place v1 200 -70", "frames 2");
 
-		Assert.Equal("GameOver", Global.CurrentUI);
+		AssertTheRunEnded(1);
 		Assert.Equal(0f, Time.timeScale);
-		Assert.Equal(1, Global.DieNum);
 		Assert.Equal("DISTANCE : 140m", Text("Distance"));
 		Assert.Equal("COINS : 500", Text("Coins"));
 		Assert.Equal(500, Global.myUserData.coin);
 		Assert.Equal(140, Global.myUserData.mapList[0].bestDistance);
 		Assert.Contains("\\u0022bestDistance\\u0022:140", File.ReadAllText(Path.Combine(Data, "PlayerPrefs.json")));
 		Assert.Equal(512, GameObject.Find("Photo").GetComponent<RawImage>().texture.width);
-		Assert.NotNull(GameObject.Find("DieReason").GetComponent<RawImage>().texture);
 		Assert.Contains("[ads] interstitial", Logged);
 		Assert.False(GameObject.Find("GameMusic").GetComponent<AudioSource>().isPlaying);
 
@@ -192,9 +195,7 @@ public class RunTests : GameTest
 	{
 		StartRun();
 		Run("touch diepoint Map0", "frames 3");
-		Assert.Equal("GameOver", Global.CurrentUI);
-		Assert.Equal(3, Global.DieNum);
-		Assert.NotNull(GameObject.Find("DieReason").GetComponent<RawImage>().texture);
+		AssertTheRunEnded(3);
 	}
 
 	[Fact]

@@ -115,12 +115,11 @@ namespace UnityEngine
 			RaycastHit2D hit = new RaycastHit2D();
 			Vector2 ray = direction.normalized * distance;
 			float best = float.MaxValue;
-			foreach (GameObject go in Engine.objects)
+			foreach (PolygonCollider2D poly in Object.FindObjectsOfType<PolygonCollider2D>())
 			{
-				PolygonCollider2D poly = go.GetComponent<PolygonCollider2D>();
-				if (poly == null || !go.live || !poly.enabled || (layerMask & (1 << go.layer)) == 0)
+				if (!poly.enabled || (layerMask & (1 << poly.gameObject.layer)) == 0)
 					continue;
-				Vector2 at = go.transform.position;
+				Vector2 at = poly.transform.position;
 				Vector2[] p = poly.points;
 				for (int i = 0; i < p.Length; i++)
 				{

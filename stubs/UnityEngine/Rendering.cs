@@ -15,10 +15,9 @@ namespace UnityEngine
 		{
 			get
 			{
-				foreach (GameObject go in Engine.objects)
+				foreach (Camera cam in FindObjectsOfType<Camera>())
 				{
-					Camera cam = go.GetComponent<Camera>();
-					if (cam != null && cam.enabled && go.live)
+					if (cam.enabled)
 						return cam;
 				}
 				return null;
