@@ -19,6 +19,9 @@ public class AngelTime : MonoBehaviour {
 
         if (AngleV.AngleVAll)
         {
+            // The flag is set in a physics step, which not every frame has, so it is taken here
+            // once counted.
+            AngleV.AngleVAll = false;
             TimeAll++;
             All++;
             // Each flip restarts the 60-frame display window. When the window runs out, the streak

@@ -66,6 +66,7 @@ public class CameraTest : MonoBehaviour
         File.WriteAllBytes(Application.dataPath + "/CutImage.png", byt);
         string filename = Application.dataPath + "/CutImage.png";
         Debug.Log(string.Format("截屏了一张照片: {0}", filename));
+        Destroy(CutImage);
     }
 
 }

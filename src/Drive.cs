@@ -409,7 +409,7 @@ public class Drive : MonoBehaviour
 		Vector2 force2=new Vector2((float)System.Math.Sin(Mathf.Deg2Rad*transform.eulerAngles.z)*vehicleData.backPower,
 		                           (float)System.Math.Cos(Mathf.Deg2Rad*transform.eulerAngles.z)*vehicleData.backPower);
 		
-		GetComponent<Rigidbody2D>().AddForce(force1);
+		GetComponent<Rigidbody2D>().AddForce(force2);
 
 
 

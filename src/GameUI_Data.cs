@@ -31,6 +31,15 @@ public class GameUI_Data : MonoBehaviour
 		// Meters is reset here because Drive only ever raises it.
 		Global.Meters=0;
 
+		// The goal index starts at the selected map's saved goal.
+		foreach(Map map in Global.myUserData.mapList)
+		{
+			if(map.mapID==Global.SelectMapID)
+			{
+				i=System.Array.IndexOf(distance,map.AimNum);
+			}
+		}
+
 
 	}
 
@@ -59,23 +68,23 @@ public class GameUI_Data : MonoBehaviour
 			{
 				AimNum_1=map.AimNum;
 				
-				// Passing the goal pays distance_1[i] and moves the goal to distance[i + 1]. The
-				// two arrays run in parallel, indexed by i. No bonus is paid at 4001 m or beyond.
-				if(Global.Meters>map.AimNum&&Global.Meters<4001)
+				// Passing the goal pays distance_1[i] into the saved coins and moves the goal to
+				// distance[i + 1]. The two arrays run in parallel, indexed by i; past the last goal
+				// i runs off the end and nothing more is paid in this run. No bonus is paid at
+				// 4001 m or beyond.
+				if(Global.Meters>map.AimNum&&Global.Meters<4001&&i<distance.Length)
 				{
 					Global.myUserData.coin+=distance_1[i];
-					
-					Global.Score+=distance_1[i];
 					
 					if(i+1<distance.Length)
 					{
 						map.AimNum=distance[i+1];
 						
-						i++;
-						
 						AimNum_1=map.AimNum;
 						
 					}
+
+					i++;
 					
 					Global.SaveUserData();
 					

@@ -75,16 +75,16 @@ public class PickupManager : MonoBehaviour {
 				GameObject oilObject=Instantiate( Resources.Load("oil")) as GameObject;
 				oilObject.transform.position=Test.point+new Vector2(0,2.3f);
 			}
+			// Width taken by the 1000 coins, each 3 units apart, so the next group starts
+			// after them.
+			nLong1000=nScore1000*3;
 			for(int j=0;j<nScore1000;j++)
 			{
 				RaycastHit2D Test1=Physics2D.Raycast(new Vector2(i*50+50+3+j*3,100),new Vector2(0,-1),500,1<<30);
-				// Width taken by the 1000 coins, each 3 units apart, so the next group starts
-				// after them.
-				nLong1000=nScore1000*3;
 				if(Test1.collider!=null)
 				{
 					GameObject turretObject1 = Instantiate(Resources.Load("gold500A")) as GameObject;
-					turretObject1.transform.localScale.Scale(newScale);
+					turretObject1.transform.localScale=Vector3.Scale(turretObject1.transform.localScale,newScale);
 					turretObject1.transform.position = Test1.point+new Vector2(0,1.8f);
 				}
 			}
@@ -98,7 +98,7 @@ public class PickupManager : MonoBehaviour {
 					if(Test1.collider!=null)
 					{
 						GameObject turretObject1 = Instantiate(Resources.Load("gold200A")) as GameObject;
-						turretObject1.transform.localScale.Scale(newScale);
+						turretObject1.transform.localScale=Vector3.Scale(turretObject1.transform.localScale,newScale);
 						turretObject1.transform.position = Test1.point+new Vector2(0,1.8f);
 					}
 				}
@@ -114,7 +114,7 @@ public class PickupManager : MonoBehaviour {
 				if(Test1.collider!=null)
 				{
 					GameObject turretObject1 = Instantiate(Resources.Load("gold100A")) as GameObject;
-					turretObject1.transform.localScale.Scale(newScale);
+					turretObject1.transform.localScale=Vector3.Scale(turretObject1.transform.localScale,newScale);
 					turretObject1.transform.position = Test1.point+new Vector2(0,1.8f);
 				}
 			}

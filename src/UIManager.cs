@@ -292,9 +292,9 @@ public class UIManager : MonoBehaviour
                 int AAA2 = MAXLevel(2);
                 int AAA3 = MAXLevel(3);
                 int AAA4 = MAXLevel(4);
-                // A part counts as maxed here once the next level would reach the limit. With 4
-                // costs (max 5), a stored level of 4 already shows "Level 5/5".
-                if (car.Level_0 +1 >= AAA1)
+                // A part counts as maxed once its stored level reaches the limit, as in
+                // UpdataCarImage and ClickDetermine. With 4 costs (max 5), level 5 shows "Level 5/5".
+                if (car.Level_0 >= AAA1)
                 {
                     text_1.text = "Level " + AAA1 + "/" + (carData.costpart1.Length + 1);
                     text.text = "Max Level";
@@ -307,7 +307,7 @@ public class UIManager : MonoBehaviour
 					text.text = carData.costpart1[(car.Level_0 - 1)].ToString();
 				}
 				
-                if (car.Level_1 + 1 >= AAA2)
+                if (car.Level_1 >= AAA2)
                 {
 					text_3.text = "Level " + AAA2 + "/" + (carData.costpart2.Length + 1);
 					text_2.text = "Max Level";
@@ -320,7 +320,7 @@ public class UIManager : MonoBehaviour
                     text_2.text = carData.costpart2[(car.Level_1 - 1)].ToString();
 				}
 
-                if (car.Level_2 + 1 >= AAA3)
+                if (car.Level_2 >= AAA3)
                 {
                     text_5.text = "Level " + AAA3 + "/" + (carData.costpart3.Length + 1);
                     text_4.text = "Max Level";
@@ -333,7 +333,7 @@ public class UIManager : MonoBehaviour
                     text_4.text = carData.costpart3[(car.Level_2 - 1)].ToString();
                 }
 
-                if (car.Level_3 + 1 >= AAA4)
+                if (car.Level_3 >= AAA4)
                 {
                     text_7.text = "Level " + AAA4 + "/" + (carData.costpart4.Length + 1);
                     text_6.text = "Max Level";
@@ -1123,10 +1123,11 @@ public class UIManager : MonoBehaviour
     public void SetSeleCarBest()
     {
         List<Map> mapsnum = Global.myUserData.mapList;
-        // Every branch writes the same label, so the last map in the list with ID 0–3 decides the
-        // text.
+        // Only the selected map's best distance is shown.
         foreach (var map in mapsnum)
         {
+            if (map.mapID != Global.SelectMapID)
+                continue;
             if (map.mapID == 0)
             {
                 BestSeleCar.text = "Best:" + map.bestDistance.ToString("0") + "m";
@@ -1148,9 +1149,11 @@ public class UIManager : MonoBehaviour
     public void SetSeleCarUpdataBest()
     {
         List<Map> mapsnum = Global.myUserData.mapList;
-        // As above, the last matching map in the list decides the text.
+        // As above, only the selected map's best distance is shown.
         foreach (var map in mapsnum)
         {
+            if (map.mapID != Global.SelectMapID)
+                continue;
             if (map.mapID == 0)
             {
                 BestCarUpdata.text = "Best:" + map.bestDistance.ToString("0") + "m";

@@ -20,6 +20,7 @@ public class MenuTests : GameTest
 	{
 		Start();
 		Global.myUserData.coin = 150000;
+		Global.myUserData.mapList[0].bestDistance = 123;
 		Run("click SelectMap 1");
 		Assert.Equal("BuyMap", Global.CurrentUI);
 		Assert.Equal("Unlock Cost: 100000 Coins", Text("text_10"));
@@ -34,6 +35,8 @@ public class MenuTests : GameTest
 		Assert.Contains("\\u0022mapID\\u0022:1", Saved);
 		Run("click SelectMap 1");
 		Assert.Equal("SelectCar", Global.CurrentUI);
+		Run("click SelectCar_LeftButton", "click SelectMap 0");
+		Assert.Equal("Best:123m", Text("BestSeleCar"));
 	}
 
 	[Fact]
@@ -125,7 +128,11 @@ public class MenuTests : GameTest
 		Assert.Equal(1, Global.myUserData.carList[0].Level_1);
 
 		Global.myUserData.carList[0].Level_3 = 5;
-		Run("click CoinBack", "click UpgradeCar_LeftButton", "click SelectCar_RightButton", "click CarUpgrade 4");
+		Global.myUserData.carList[0].Level_0 = 4;
+		Run("click CoinBack", "click UpgradeCar_LeftButton", "click SelectCar_RightButton");
+		Assert.Equal("Level 4/5", Text("text_1"));
+		Assert.Equal("8000", Text("text"));
+		Run("click CarUpgrade 4");
 		Assert.Equal("Max Level", Text("text_6"));
 		Assert.Equal("Level 5/5", Text("text_7"));
 		Assert.Equal("4wd", Text("text_17"));

@@ -84,10 +84,27 @@ public class RunTests : GameTest
 
 		Run("place v1 580 8", "frames 2");
 
-		Assert.Equal(500, Global.Score);
+		Assert.Equal(0, Global.Score);
 		Assert.Equal(500, Global.myUserData.coin);
 		Assert.Equal("406m/800m(Best:0m)", Text("meters"));
-		Assert.Equal("Score：500", Text("score"));
+		Assert.Equal("Score：0", Text("score"));
+
+		Run("place v1 5715 8", "frames 10");
+		Assert.Equal(15500, Global.myUserData.coin);
+		Assert.Equal(4000, Global.myUserData.mapList[0].AimNum);
+		Run("place v1 100 -70", "frames 2");
+		Assert.Equal(15500, Global.myUserData.coin);
+	}
+
+	[Fact]
+	public void ALaterRunStartsAtTheSavedGoal()
+	{
+		OpenUpgradePage();
+		Global.myUserData.mapList[0].AimNum = 1500;
+		Run("click UpgradeCar_RightButton", "frames 2", "place v1 2200 8", "frames 5");
+
+		Assert.Equal(2000, Global.myUserData.coin);
+		Assert.Equal(2500, Global.myUserData.mapList[0].AimNum);
 	}
 
 	[Fact]
@@ -160,12 +177,12 @@ public class RunTests : GameTest
 	public void TurningOverThroughUpsideDownPaysAFlip()
 	{
 		StartRun();
-		Run("place v1 100 8 180", "frames 3", "place v1 100 8 270", "frames 2");
+		Run("frames 5", "place v1 100 8 180", "frames 3", "place v1 100 8 270", "frames 2");
 
 		Assert.Equal(1000, Global.Score);
-		Assert.EndsWith("×FLIP", Text("Flips"));
+		Assert.Equal("1×FLIP", Text("Flips"));
 		Run("place v1 10 -70", "frames 2");
-		Assert.NotEqual("FLIP : 0", Text("Flip"));
+		Assert.Equal("FLIP : 1", Text("Flip"));
 	}
 
 	[Fact]

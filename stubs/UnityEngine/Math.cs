@@ -70,11 +70,9 @@ namespace UnityEngine
 			this = normalized;
 		}
 
-		public void Scale(Vector3 scale)
+		public static Vector3 Scale(Vector3 a, Vector3 b)
 		{
-			x *= scale.x;
-			y *= scale.y;
-			z *= scale.z;
+			return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
 		}
 
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)

@@ -257,7 +257,7 @@ namespace UnityEngine
 		internal readonly List<Transform> children = new List<Transform>();
 		internal Vector3 localPos;
 		Vector3 localEuler;
-		public Vector3 localScale = Vector3.one;
+		public Vector3 localScale { get; set; } = Vector3.one;
 
 		public Vector3 localPosition
 		{
