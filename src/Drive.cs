@@ -72,7 +72,7 @@ public class Drive : MonoBehaviour
 
 	//Add 1 score when flying 
 
-	public static int MoneyAll;
+	public static int AirTimeCount;
 
 	float oldSpeed;
 
@@ -84,7 +84,7 @@ public class Drive : MonoBehaviour
 
 	int signal;
 
-	public static int TimeV1D;
+	public static int DeathTime;
 
 	public static int AddFlyCoin=0;
 
@@ -492,7 +492,7 @@ public class Drive : MonoBehaviour
 				}
 				else
 				{
-					Break();
+					Brake();
 				}
 
 			}
@@ -506,7 +506,7 @@ public class Drive : MonoBehaviour
 				}
 				else
 				{
-					Break();
+					Brake();
 				}
 				
 			}
@@ -559,7 +559,7 @@ public class Drive : MonoBehaviour
 
 				Global.Score+=25;
 				
-				MoneyAll+=1;
+				AirTimeCount+=1;
 
 				// SoundPlay 0 mutes the coin sound and 1 plays it.
 				if(Global.myUserData.SoundPlay==0)
@@ -643,14 +643,14 @@ public class Drive : MonoBehaviour
 
 
 
-		// Once CarDeath is set, the run ends on the 11th physics step that counts up TimeV1D.
+		// Once CarDeath is set, the run ends on the 11th physics step that counts up DeathTime.
 		// GameOver clears CarDeath, so this fires once. DieNum 3 shows the turnover image.
 		if(CarDeath)
 		{
 
-			TimeV1D++;
+			DeathTime++;
 
-			if(TimeV1D>10)
+			if(DeathTime>10)
 			{
 
 				Camera.main.transform.GetComponentInChildren<TakePhoto>().CarPhoto();
@@ -671,7 +671,7 @@ public class Drive : MonoBehaviour
 
 	/// <summary>
 	/// A wheel's motor is enabled only for a nonzero speed, so a zero entry leaves that wheel free
-	/// instead of locking it. signal = 1 arms the skid sound for the next Break.
+	/// instead of locking it. signal = 1 arms the skid sound for the next Brake.
 	/// </summary>
 	void Backward()
 	{
@@ -708,10 +708,10 @@ public class Drive : MonoBehaviour
 
 	/// <summary>
 	/// Zero motor speed with the brake torque as the limit holds the wheels still. The skid sound
-	/// starts only on the first Break after Forward or Backward, because signal drops to 0 or below
+	/// starts only on the first Brake after Forward or Backward, because signal drops to 0 or below
 	/// here.
 	/// </summary>
-	void Break()
+	void Brake()
 	{
 
 
@@ -885,7 +885,7 @@ public class Drive : MonoBehaviour
 			{
 
 				CarFlyTime=0;
-				TimeV1D=0;
+				DeathTime=0;
 
 
 			}

@@ -78,7 +78,7 @@ public class GameOverNum : MonoBehaviour
 
 		Coins.text="COINS : "+Global.Score.ToString();
 
-		AirTime.text="AIR TIME : "+Drive.MoneyAll;
+		AirTime.text="AIR TIME : "+Drive.AirTimeCount;
 
 		Flip.text="FLIP : "+AngelTime.TimeAll;
 

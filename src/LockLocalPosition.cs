@@ -34,7 +34,7 @@ public class LockLocalPosition : MonoBehaviour {
 		// Only touching the terrain pieces Map0 to Map3 or a spawned bridge part kills the car.
 		if(other.name=="Map0"||other.name=="Map1"||other.name=="Map2"||other.name=="Map3"||other.name=="BridgePart(Clone)")
 		{
-			Drive.TimeV1D=170;
+			Drive.DeathTime=170;
 			Drive.CarDeath=true;
 		}
 	}

@@ -613,8 +613,8 @@ public class UIManager : MonoBehaviour
 		Global.Oil = 1f;
 		AngelTime.TimeAll = 0;
 		Global.Score = 0;
-		Drive.MoneyAll = 0;
-		Drive.TimeV1D = 0;
+		Drive.AirTimeCount = 0;
+		Drive.DeathTime = 0;
 		Drive.CarDeath = false;
         Application.LoadLevel("LoadScene"); //注：LoadScene为场景文件名
     }
@@ -1330,8 +1330,8 @@ public class UIManager : MonoBehaviour
 		Global.Oil = 1f;
 		AngelTime.TimeAll = 0;
 		Global.Score = 0;
-		Drive.MoneyAll = 0;
-		Drive.TimeV1D = 0;
+		Drive.AirTimeCount = 0;
+		Drive.DeathTime = 0;
 		Drive.CarDeath = false;
         Application.LoadLevel("LoadScene"); //注：LoadScene为场景文件名
     }
