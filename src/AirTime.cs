@@ -5,19 +5,19 @@ using UnityEngine.UI;
 /// Shows the air-time bonus pop-up and keeps it up for 40 frames after the bonus ends.
 /// </summary>
 public class AirTime : MonoBehaviour {
-    private int TimeAll;
+    private int ShowTime;
     private bool ShowAirTime;
     private int FlyTime;
     public GameObject a;
     public Text b;
     void Start () {
-        TimeAll = 0;
+        ShowTime = 0;
         FlyTime = 0;
         transform.GetComponent<Text>().enabled = false;
     }
     void Update () {
         // Any nonzero bonus level restarts the 40-frame hold.
-        if (Drive.AddFlyCoin != 0) TimeAll = 40;
+        if (Drive.AddFlyCoin != 0) ShowTime = 40;
         if(Drive.AddFlyCoin == 1)
         {
             // Only level 1 enables the text; levels 2 to 4 just change its wording.
@@ -36,9 +36,9 @@ public class AirTime : MonoBehaviour {
         }
         else if (Drive.AddFlyCoin == 0)
         {
-            TimeAll--;
+            ShowTime--;
             // The text hides only on the exact frame the countdown reaches 0.
-            if (TimeAll == 0) transform.GetComponent<Text>().enabled = false;
+            if (ShowTime == 0) transform.GetComponent<Text>().enabled = false;
         }
     }
 }

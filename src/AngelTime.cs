@@ -5,39 +5,39 @@ public class AngelTime : MonoBehaviour {
     /// <summary>
     /// Total flips across all streaks; this class never resets it.
     /// </summary>
-    public static int TimeAll = 0;
-    private int FlyTime;
+    public static int FlipCount = 0;
+    private int ShowTime;
     public Text b;
-    private int All;
+    private int Streak;
 	void Start () {
-        All = 0;
+        Streak = 0;
         transform.GetComponent<Text>().enabled = false;
     }
 	
 	// Update is called once per frame
 	void Update () {
 
-        if (AngleV.AngleVAll)
+        if (AngleV.Flipped)
         {
             // The flag is set in a physics step, which not every frame has, so it is taken here
             // once counted.
-            AngleV.AngleVAll = false;
-            TimeAll++;
-            All++;
-            // Each flip restarts the 60-frame display window. When the window runs out, the streak
-            // count All goes back to 0.
-            FlyTime = 60;
+            AngleV.Flipped = false;
+            FlipCount++;
+            Streak++;
+            // Each flip restarts the 60-frame display window. When the window runs out, the Streak
+            // goes back to 0.
+            ShowTime = 60;
             transform.GetComponent<Text>().enabled = true;
-            b.text = All + "×FLIP";
+            b.text = Streak + "×FLIP";
             Camera.main.transform.FindChild("coinSound").GetComponent<AudioSource>().Play();
         }
-        if(FlyTime>0)
+        if(ShowTime>0)
         {
-            FlyTime--;
+            ShowTime--;
         }
-        else if(FlyTime==0)
+        else if(ShowTime==0)
         {
-            All = 0;
+            Streak = 0;
             transform.GetComponent<Text>().enabled = false;
         }
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class AngleV : MonoBehaviour {
-    public static bool AngleVAll = false;
+    public static bool Flipped = false;
     private int AngleNowAndOld;
     private float Angle;
     private float AngleOld;
@@ -17,7 +17,7 @@ public class AngleV : MonoBehaviour {
     {
         AngleNowAndOld++;
         // Cleared every physics step, so a flip is flagged for one FixedUpdate at most.
-        AngleVAll = false;
+        Flipped = false;
 
         // eulerAngles.z is in 0 to 360, so this holds between 160 and 200 degrees, roughly upside
         // down.
@@ -35,7 +35,7 @@ public class AngleV : MonoBehaviour {
             {
                 nTime = 0;
                 bAngle180 = false;                
-                AngleVAll = true;
+                Flipped = true;
                 Global.Score += 1000;
             }
         }

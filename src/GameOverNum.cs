@@ -80,7 +80,7 @@ public class GameOverNum : MonoBehaviour
 
 		AirTime.text="AIR TIME : "+Drive.AirTimeCount;
 
-		Flip.text="FLIP : "+AngelTime.TimeAll;
+		Flip.text="FLIP : "+AngelTime.FlipCount;
 
 
        System.Collections.Generic.List<Map> mapList=Global.myUserData.mapList;

@@ -611,7 +611,7 @@ public class UIManager : MonoBehaviour
 		Global.Score = 0;
 		Global.Meters = 0f;
 		Global.Oil = 1f;
-		AngelTime.TimeAll = 0;
+		AngelTime.FlipCount = 0;
 		Global.Score = 0;
 		Drive.AirTimeCount = 0;
 		Drive.DeathTime = 0;
@@ -1328,7 +1328,7 @@ public class UIManager : MonoBehaviour
 		Global.Score = 0;
 		Global.Meters = 0f;
 		Global.Oil = 1f;
-		AngelTime.TimeAll = 0;
+		AngelTime.FlipCount = 0;
 		Global.Score = 0;
 		Drive.AirTimeCount = 0;
 		Drive.DeathTime = 0;
