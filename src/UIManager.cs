@@ -288,15 +288,15 @@ public class UIManager : MonoBehaviour
                 Button_image2.sprite = carData.costpart_1[1];
                 Button_image3.sprite = carData.costpart_1[2];
                 Button_image4.sprite = carData.costpart_1[3];
-                int AAA1 = MAXLevel(1);
-                int AAA2 = MAXLevel(2);
-                int AAA3 = MAXLevel(3);
-                int AAA4 = MAXLevel(4);
+                int maxLevel1 = MAXLevel(1);
+                int maxLevel2 = MAXLevel(2);
+                int maxLevel3 = MAXLevel(3);
+                int maxLevel4 = MAXLevel(4);
                 // A part counts as maxed once its stored level reaches the limit, as in
                 // UpdataCarImage and ClickDetermine. With 4 costs (max 5), level 5 shows "Level 5/5".
-                if (car.Level_0 >= AAA1)
+                if (car.Level_0 >= maxLevel1)
                 {
-                    text_1.text = "Level " + AAA1 + "/" + (carData.costpart1.Length + 1);
+                    text_1.text = "Level " + maxLevel1 + "/" + (carData.costpart1.Length + 1);
                     text.text = "Max Level";
                     text_14.text = carData.part1.ToString();
                 }
@@ -307,9 +307,9 @@ public class UIManager : MonoBehaviour
 					text.text = carData.costpart1[(car.Level_0 - 1)].ToString();
 				}
 				
-                if (car.Level_1 >= AAA2)
+                if (car.Level_1 >= maxLevel2)
                 {
-					text_3.text = "Level " + AAA2 + "/" + (carData.costpart2.Length + 1);
+					text_3.text = "Level " + maxLevel2 + "/" + (carData.costpart2.Length + 1);
 					text_2.text = "Max Level";
                     text_15.text = carData.part2.ToString();
 				}
@@ -320,9 +320,9 @@ public class UIManager : MonoBehaviour
                     text_2.text = carData.costpart2[(car.Level_1 - 1)].ToString();
 				}
 
-                if (car.Level_2 >= AAA3)
+                if (car.Level_2 >= maxLevel3)
                 {
-                    text_5.text = "Level " + AAA3 + "/" + (carData.costpart3.Length + 1);
+                    text_5.text = "Level " + maxLevel3 + "/" + (carData.costpart3.Length + 1);
                     text_4.text = "Max Level";
                     text_16.text = carData.part3.ToString();
                 }
@@ -333,9 +333,9 @@ public class UIManager : MonoBehaviour
                     text_4.text = carData.costpart3[(car.Level_2 - 1)].ToString();
                 }
 
-                if (car.Level_3 >= AAA4)
+                if (car.Level_3 >= maxLevel4)
                 {
-                    text_7.text = "Level " + AAA4 + "/" + (carData.costpart4.Length + 1);
+                    text_7.text = "Level " + maxLevel4 + "/" + (carData.costpart4.Length + 1);
                     text_6.text = "Max Level";
                     text_17.text = carData.part4.ToString();
                     // The display name of this one value loses its leading underscore.
@@ -399,7 +399,7 @@ public class UIManager : MonoBehaviour
     {
         Global.SelectMapID = MapID;
         MapNum = MapID;
-        bool Map_1 = false;
+        bool mapOwned = false;
 
         if (Global.SelectMapID == 1)
         {
@@ -429,11 +429,11 @@ public class UIManager : MonoBehaviour
             }
             if (MapID == map.mapID)
             {
-                Map_1 = true;
+                mapOwned = true;
                 break;
             }
         }
-        if (Map_1)
+        if (mapOwned)
         {
             SetCurrentUI = "SelectCar";
         }
@@ -507,7 +507,7 @@ public class UIManager : MonoBehaviour
 
     public void SelectCar_RightButton()
     {
-        bool Car_false = false;
+        bool carOwned = false;
 
 
         List<Car> myCarList = Global.myUserData.carList;
@@ -523,18 +523,18 @@ public class UIManager : MonoBehaviour
             }
             if (CarNum == car.carID)
             {
-                Car_false = true;
+                carOwned = true;
                 break;
             }
         }
         // CarNum 0 also counts as owned. CarNum and CarCoin_3 are set by SelectCar when a car
         // toggle is turned on.
-        if (Car_false || CarNum == 0)
+        if (carOwned || CarNum == 0)
         {
             this.SetCurrentUI = "UpgradeCar";
 
         }
-        else if (Car_false == false)
+        else if (carOwned == false)
         {
             if (CarNum != 1 && CarNum != 0)
             {
@@ -829,14 +829,13 @@ public class UIManager : MonoBehaviour
     }
     public void UpdataCarImage(int Level, int ImageID)
     {
-        int AAA1 = MAXLevel(ImageID);
+        MAXLevel(ImageID);
         // LevelNum, and coinNum set by Coinselect below, are kept for ClickDetermine. The confirm
         // button acts on the values from the last call here.
         LevelNum = Level;
 
         if (Level < 0)
         {
-            Level = 0;
             return;
         }
 
@@ -914,36 +913,36 @@ public class UIManager : MonoBehaviour
     {
         // Max level is one more than the number of costs, because level 1 needs no purchase. For
         // example, 4 costs give levels 1 to 5.
-        int AAA = 1;
+        int maxLevel = 1;
         if( ImageID == 1)
         {
-            AAA += carData.costpart1.Length; 
+            maxLevel += carData.costpart1.Length; 
             // Every known ID also writes MaxNum, which UpdataCarImage and ClickDetermine read. An
             // unknown ID returns 1 and leaves MaxNum unchanged.
-            MaxNum = AAA;
-            return AAA;
+            MaxNum = maxLevel;
+            return maxLevel;
         }
         else if (ImageID == 2)
         {
-            AAA += carData.costpart2.Length;
-            MaxNum = AAA;
-            return AAA;
+            maxLevel += carData.costpart2.Length;
+            MaxNum = maxLevel;
+            return maxLevel;
 
         }
         else if (ImageID == 3)
         {
-            AAA += carData.costpart3.Length;
-            MaxNum = AAA;
-            return AAA;
+            maxLevel += carData.costpart3.Length;
+            MaxNum = maxLevel;
+            return maxLevel;
 
         }
         else if (ImageID == 4)
         {
-            AAA += carData.costpart4.Length;
-            MaxNum = AAA;
-            return AAA;
+            maxLevel += carData.costpart4.Length;
+            MaxNum = maxLevel;
+            return maxLevel;
         }
-        return AAA;
+        return maxLevel;
     }
 
     public void SystemSettings()
@@ -1048,7 +1047,6 @@ public class UIManager : MonoBehaviour
             // A new map starts with no best distance and an AimNum of 400. It is appended to the
             // list, so repeat purchases are not checked.
             Global.myUserData.coin = Global.myUserData.coin - Mapcoin_3;
-            List<Map> myMapList = Global.myUserData.mapList;
             Map maps = new Map();
             maps.mapID = MapNum;
             maps.bestDistance = 0;
@@ -1074,7 +1072,6 @@ public class UIManager : MonoBehaviour
         else
         {
             Global.myUserData.coin = Global.myUserData.coin - CarCoin_3;
-            List<Car> myCarList = Global.myUserData.carList;
             Car cars = new Car();
             cars.carID = CarNum;
             // Parts start at level 1, which matches the 1-based cost index (level 1 →
@@ -1178,32 +1175,32 @@ public class UIManager : MonoBehaviour
         // alpha 0.7 and their price label is cleared.
         if (CarNum == 2)
         {
-            Color vv = CarButton1.GetComponent<Image>().color;
-            CarButton1.GetComponent<Image>().color = new Color(vv.r, vv.g, vv.b, 0.7f);
+            Color colour = CarButton1.GetComponent<Image>().color;
+            CarButton1.GetComponent<Image>().color = new Color(colour.r, colour.g, colour.b, 0.7f);
             text_24.text = string.Empty;
         }
         if (CarNum == 3)
         {
-            Color vv1 = CarButton2.GetComponent<Image>().color;
-            CarButton2.GetComponent<Image>().color = new Color(vv1.r, vv1.g, vv1.b, 0.7f);
+            Color colour = CarButton2.GetComponent<Image>().color;
+            CarButton2.GetComponent<Image>().color = new Color(colour.r, colour.g, colour.b, 0.7f);
             text_25.text = string.Empty;
         }
         if (CarNum == 4)
         {
-            Color vv2 = CarButton3.GetComponent<Image>().color;
-            CarButton3.GetComponent<Image>().color = new Color(vv2.r, vv2.g, vv2.b, 0.7f);
+            Color colour = CarButton3.GetComponent<Image>().color;
+            CarButton3.GetComponent<Image>().color = new Color(colour.r, colour.g, colour.b, 0.7f);
             text_26.text = string.Empty;
         }
         if (CarNum == 5)
         {
-            Color vv3 = CarButton4.GetComponent<Image>().color;
-            CarButton4.GetComponent<Image>().color = new Color(vv3.r, vv3.g, vv3.b, 0.7f);
+            Color colour = CarButton4.GetComponent<Image>().color;
+            CarButton4.GetComponent<Image>().color = new Color(colour.r, colour.g, colour.b, 0.7f);
             text_27.text = string.Empty;
         }
         if (CarNum == 6)
         {
-            Color vv4 = CarButton5.GetComponent<Image>().color;
-            CarButton5.GetComponent<Image>().color = new Color(vv4.r, vv4.g, vv4.b, 0.7f);
+            Color colour = CarButton5.GetComponent<Image>().color;
+            CarButton5.GetComponent<Image>().color = new Color(colour.r, colour.g, colour.b, 0.7f);
             text_28.text = string.Empty;
         }
     }
@@ -1215,22 +1212,22 @@ public class UIManager : MonoBehaviour
         // filled in.
         if (MapNum == 1)
         {
-            Color vv = MapButton1.GetComponent<Image>().color;
-            MapButton1.GetComponent<Image>().color = new Color(vv.r, vv.g, vv.b, 1f);
+            Color colour = MapButton1.GetComponent<Image>().color;
+            MapButton1.GetComponent<Image>().color = new Color(colour.r, colour.g, colour.b, 1f);
             text_18.text = string.Empty;
             text_21.text = "Cliff";
         }
         if (MapNum == 2)
         {
-            Color vv1 = MapButton2.GetComponent<Image>().color;
-            MapButton2.GetComponent<Image>().color = new Color(vv1.r, vv1.g, vv1.b, 1f);
+            Color colour = MapButton2.GetComponent<Image>().color;
+            MapButton2.GetComponent<Image>().color = new Color(colour.r, colour.g, colour.b, 1f);
             text_19.text = string.Empty;
             text_22.text = "Fastlink";
         }
         if (MapNum == 3)
         {
-            Color vv2 = MapButton3.GetComponent<Image>().color;
-            MapButton3.GetComponent<Image>().color = new Color(vv2.r, vv2.g, vv2.b, 1f);
+            Color colour = MapButton3.GetComponent<Image>().color;
+            MapButton3.GetComponent<Image>().color = new Color(colour.r, colour.g, colour.b, 1f);
             text_20.text = string.Empty;
             text_23.text = "Snowfield";
         }
@@ -1243,22 +1240,22 @@ public class UIManager : MonoBehaviour
         {
             if (map.mapID == 1)
             {
-                Color vv = MapButton1.GetComponent<Image>().color;
-                MapButton1.GetComponent<Image>().color = new Color(vv.r, vv.g, vv.b, 1f);
+                Color colour = MapButton1.GetComponent<Image>().color;
+                MapButton1.GetComponent<Image>().color = new Color(colour.r, colour.g, colour.b, 1f);
                 text_18.text = string.Empty;
                 text_21.text = "Cliff";
             }
             else if (map.mapID == 2)
             {
-                Color vv = MapButton2.GetComponent<Image>().color;
-                MapButton2.GetComponent<Image>().color = new Color(vv.r, vv.g, vv.b, 1f);
+                Color colour = MapButton2.GetComponent<Image>().color;
+                MapButton2.GetComponent<Image>().color = new Color(colour.r, colour.g, colour.b, 1f);
                 text_19.text = string.Empty;
                 text_22.text = "Fastlink";
             }
             else if (map.mapID == 3)
             {
-                Color vv = MapButton3.GetComponent<Image>().color;
-                MapButton3.GetComponent<Image>().color = new Color(vv.r, vv.g, vv.b, 1f);
+                Color colour = MapButton3.GetComponent<Image>().color;
+                MapButton3.GetComponent<Image>().color = new Color(colour.r, colour.g, colour.b, 1f);
                 text_20.text = string.Empty;
                 text_23.text = "Snowfield";
             }
@@ -1272,32 +1269,32 @@ public class UIManager : MonoBehaviour
         {
             if (car.carID == 2)
             {
-                Color vv = CarButton1.GetComponent<Image>().color;
-                CarButton1.GetComponent<Image>().color = new Color(vv.r, vv.g, vv.b, 0.7f);
+                Color colour = CarButton1.GetComponent<Image>().color;
+                CarButton1.GetComponent<Image>().color = new Color(colour.r, colour.g, colour.b, 0.7f);
                 text_24.text = string.Empty;
             }
             else if (car.carID == 3)
             {
-                Color vv = CarButton2.GetComponent<Image>().color;
-                CarButton2.GetComponent<Image>().color = new Color(vv.r, vv.g, vv.b, 0.7f);
+                Color colour = CarButton2.GetComponent<Image>().color;
+                CarButton2.GetComponent<Image>().color = new Color(colour.r, colour.g, colour.b, 0.7f);
                 text_25.text = string.Empty;
             }
             else if (car.carID == 4)
             {
-                Color vv = CarButton3.GetComponent<Image>().color;
-                CarButton3.GetComponent<Image>().color = new Color(vv.r, vv.g, vv.b, 0.7f);
+                Color colour = CarButton3.GetComponent<Image>().color;
+                CarButton3.GetComponent<Image>().color = new Color(colour.r, colour.g, colour.b, 0.7f);
                 text_26.text = string.Empty;
             }
             else if (car.carID == 5)
             {
-                Color vv = CarButton4.GetComponent<Image>().color;
-                CarButton4.GetComponent<Image>().color = new Color(vv.r, vv.g, vv.b, 0.7f);
+                Color colour = CarButton4.GetComponent<Image>().color;
+                CarButton4.GetComponent<Image>().color = new Color(colour.r, colour.g, colour.b, 0.7f);
                 text_27.text = string.Empty;
             }
             else if (car.carID == 6)
             {
-                Color vv = CarButton5.GetComponent<Image>().color;
-                CarButton5.GetComponent<Image>().color = new Color(vv.r, vv.g, vv.b, 0.7f);
+                Color colour = CarButton5.GetComponent<Image>().color;
+                CarButton5.GetComponent<Image>().color = new Color(colour.r, colour.g, colour.b, 0.7f);
                 text_28.text = string.Empty;
             }
         }
@@ -1364,10 +1361,10 @@ public class UIManager : MonoBehaviour
         }
     }
 
-    public void BuyCoinOption(int SceneName)
+    public void BuyCoinOption(int PageNum)
     {
         // The parameter is a page code for CoinBack, using the same 1–3 values as NameNum.
-        NameNum = SceneName;
+        NameNum = PageNum;
         this.SetCurrentUI = "BuyCoin";
     }
 
