@@ -38,7 +38,7 @@ public class GameOverNum : MonoBehaviour
 			transform.GetComponent<AudioSource>().Play();
 		}
 
-		RawImage.texture=Global.T;
+		RawImage.texture=Global.Photo;
 
 		// DieNum picks the image: 0 broken neck, 1 crash (fall), 2 out of fuel, 3 turnover.
 		if(Global.DieNum==0)

@@ -60,7 +60,7 @@ public static  class  Global
 	/// <summary>
 	/// The results screen shows this texture as the car photo.
 	/// </summary>
-	public static Texture2D T=new Texture2D(512,512);
+	public static Texture2D Photo=new Texture2D(512,512);
 
 
 

@@ -11,7 +11,7 @@ public class TakePhoto : MonoBehaviour {
 
    public void CarPhoto() {
         RenderTexture.active = RT;
-        Global.T.ReadPixels(new Rect(0, 0, RT.width, RT.height), 0, 0);
-        Global.T.Apply();
+        Global.Photo.ReadPixels(new Rect(0, 0, RT.width, RT.height), 0, 0);
+        Global.Photo.Apply();
     }
 }
