@@ -69,23 +69,23 @@ public class PickupManager : MonoBehaviour {
 
 			// Drops a ray onto layer 30 to find the ground; every third station gets a fuel can
 			// there.
-			RaycastHit2D Test =Physics2D.Raycast(new Vector2(i*50+50,100),new Vector2(0,-1),500,1<<30);
-			if(Test.collider!=null&&i%3==0)
+			RaycastHit2D groundHit =Physics2D.Raycast(new Vector2(i*50+50,100),new Vector2(0,-1),500,1<<30);
+			if(groundHit.collider!=null&&i%3==0)
 			{
 				GameObject oilObject=Instantiate( Resources.Load("oil")) as GameObject;
-				oilObject.transform.position=Test.point+new Vector2(0,2.3f);
+				oilObject.transform.position=groundHit.point+new Vector2(0,2.3f);
 			}
 			// Width taken by the 1000 coins, each 3 units apart, so the next group starts
 			// after them.
 			nLong1000=nScore1000*3;
 			for(int j=0;j<nScore1000;j++)
 			{
-				RaycastHit2D Test1=Physics2D.Raycast(new Vector2(i*50+50+3+j*3,100),new Vector2(0,-1),500,1<<30);
-				if(Test1.collider!=null)
+				RaycastHit2D coinHit=Physics2D.Raycast(new Vector2(i*50+50+3+j*3,100),new Vector2(0,-1),500,1<<30);
+				if(coinHit.collider!=null)
 				{
-					GameObject turretObject1 = Instantiate(Resources.Load("gold500A")) as GameObject;
-					turretObject1.transform.localScale=Vector3.Scale(turretObject1.transform.localScale,newScale);
-					turretObject1.transform.position = Test1.point+new Vector2(0,1.8f);
+					GameObject coinObject = Instantiate(Resources.Load("gold500A")) as GameObject;
+					coinObject.transform.localScale=Vector3.Scale(coinObject.transform.localScale,newScale);
+					coinObject.transform.position = coinHit.point+new Vector2(0,1.8f);
 				}
 			}
 
@@ -93,13 +93,13 @@ public class PickupManager : MonoBehaviour {
 			{
 				for(int j=0;j<nScore200;j++)
 				{
-					RaycastHit2D Test1=Physics2D.Raycast(new Vector2(i*50+50+3+j*3+nLong1000,100),new Vector2(0,-1),500,1<<30);
+					RaycastHit2D coinHit=Physics2D.Raycast(new Vector2(i*50+50+3+j*3+nLong1000,100),new Vector2(0,-1),500,1<<30);
 					nLong200=nScore200*3+nLong1000;
-					if(Test1.collider!=null)
+					if(coinHit.collider!=null)
 					{
-						GameObject turretObject1 = Instantiate(Resources.Load("gold200A")) as GameObject;
-						turretObject1.transform.localScale=Vector3.Scale(turretObject1.transform.localScale,newScale);
-						turretObject1.transform.position = Test1.point+new Vector2(0,1.8f);
+						GameObject coinObject = Instantiate(Resources.Load("gold200A")) as GameObject;
+						coinObject.transform.localScale=Vector3.Scale(coinObject.transform.localScale,newScale);
+						coinObject.transform.position = coinHit.point+new Vector2(0,1.8f);
 					}
 				}
 		   }
@@ -110,12 +110,12 @@ public class PickupManager : MonoBehaviour {
 			}
 			for(int j=0;j<nScore25;j++)
 			{
-				RaycastHit2D Test1=Physics2D.Raycast(new Vector2(i*50+50+3+j*3+nLong200,100),new Vector2(0,-1),500,1<<30);
-				if(Test1.collider!=null)
+				RaycastHit2D coinHit=Physics2D.Raycast(new Vector2(i*50+50+3+j*3+nLong200,100),new Vector2(0,-1),500,1<<30);
+				if(coinHit.collider!=null)
 				{
-					GameObject turretObject1 = Instantiate(Resources.Load("gold100A")) as GameObject;
-					turretObject1.transform.localScale=Vector3.Scale(turretObject1.transform.localScale,newScale);
-					turretObject1.transform.position = Test1.point+new Vector2(0,1.8f);
+					GameObject coinObject = Instantiate(Resources.Load("gold100A")) as GameObject;
+					coinObject.transform.localScale=Vector3.Scale(coinObject.transform.localScale,newScale);
+					coinObject.transform.position = coinHit.point+new Vector2(0,1.8f);
 				}
 			}
 		}
