@@ -56,10 +56,6 @@ public class GameOverNum : MonoBehaviour
 		else if(Global.DieNum==3)
 		{
 			DieReason.texture=(Texture2D)Resources.Load("turnover");
-			
-			if(Resources.Load("turnover")==null)
-			{
-			}
 		}
 
     }

@@ -26,8 +26,6 @@ public class GameUI_Data : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
-		float a=Global.best;
-
 		// Meters is reset here because Drive only ever raises it.
 		Global.Meters=0;
 
