@@ -53,20 +53,20 @@ public class CameraTest : MonoBehaviour
     IEnumerator CutImage()
     {
         //被剪切后的图片
-        Texture2D CutImage = new Texture2D(360, 360, TextureFormat.RGB24, true);
+        Texture2D cutImage = new Texture2D(360, 360, TextureFormat.RGB24, true);
         // The crop is 360 by 360 starting at x = 640, so the screen must be at least 1000 by 360
         // for a full crop.
         Rect rect = new Rect(640, 0, 360, 360);
         //从剪切的范围rect中读取像素 参数2 3 代表读取时的坐标
         yield return new WaitForEndOfFrame();
-        CutImage.ReadPixels(rect, 0, 0, true);
-        CutImage.Apply();
-        yield return CutImage;
-        byte[] byt = CutImage.EncodeToPNG();
-        File.WriteAllBytes(Application.dataPath + "/CutImage.png", byt);
+        cutImage.ReadPixels(rect, 0, 0, true);
+        cutImage.Apply();
+        yield return cutImage;
+        byte[] bytes = cutImage.EncodeToPNG();
+        File.WriteAllBytes(Application.dataPath + "/CutImage.png", bytes);
         string filename = Application.dataPath + "/CutImage.png";
         Debug.Log(string.Format("截屏了一张照片: {0}", filename));
-        Destroy(CutImage);
+        Destroy(cutImage);
     }
 
 }

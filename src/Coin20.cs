@@ -6,7 +6,7 @@ public class Coin20 : MonoBehaviour {
     private int PointX, PointY, PointZ;
     private int MoveLong;
     public int CoinMoney = 100;
-    private int AddSocre;
+    private int AddScore;
 
     private bool RoundThis;
     // Use this for initialization
